@@ -642,7 +642,7 @@ namespace VALRELIO.ScheduleManager.Controllers
             if (!String.IsNullOrEmpty(isManual))
             {
 
-                dic.Add("IsSystem", bool.Parse(isManual));
+                dic.Add("IsManual", bool.Parse(isManual));
             }
             taskInfos = VALRELIO.Runtime.Schedule.ScheduleManager.GetTaskInfoList(dic, pageIndex, pageSize); 
            
