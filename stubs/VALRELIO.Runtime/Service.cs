@@ -28,7 +28,7 @@ namespace VALRELIO.Runtime.Biz.Service
             EntityName = entityName;
         }
 
-        public string EntityName { get; }
+        protected string EntityName { get; }
     }
 
     /// <summary>

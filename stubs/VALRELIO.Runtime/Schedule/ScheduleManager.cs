@@ -132,7 +132,7 @@ namespace VALRELIO.Runtime.Schedule
         public static TaskInfo GetTaskInfo(string taskId)
         {
             lock (sync)
-                return tasks.FirstOrDefault(t => t.TaskId == taskId)?.Copy();
+                return KnownTask(taskId).Copy();
         }
 
         public static void DeleteTask(string taskId, bool force)
