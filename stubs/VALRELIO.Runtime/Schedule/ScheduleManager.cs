@@ -153,7 +153,7 @@ namespace VALRELIO.Runtime.Schedule
             {
                 TaskInfo task = KnownTask(taskId);
                 task.TaskStatus = TaskStatus.Idle;
-                task.NextFireTime = task.TriggerInfo.NextFireTime(DateTime.Now, task.CreateTime.Date, task.TotalExecuteNumber);
+                task.NextFireTime = NextFireTime(task, DateTime.Now);
             }
         }
 
@@ -199,6 +199,15 @@ namespace VALRELIO.Runtime.Schedule
         }
 
         /// <summary>
+        /// The task's next fire time after now: a period counts from the day the task was created
+        /// when its trigger has no StartTime, and the runs so far count against its RepeatCount.
+        /// </summary>
+        private static DateTime NextFireTime(TaskInfo task, DateTime now)
+        {
+            return task.TriggerInfo.NextFireTime(now, task.CreateTime.Date, task.TotalExecuteNumber);
+        }
+
+        /// <summary>
         /// The task's next fire time; refuses a task that cannot run.
         /// </summary>
         private static DateTime CheckedNextFireTime(TaskInfo task, DateTime now)
@@ -209,7 +218,7 @@ namespace VALRELIO.Runtime.Schedule
                 throw new ArgumentException("任务模板不存在：" + task.TaskTemplateName);
             if (task.TriggerInfo == null)
                 throw new ArgumentException("没有设置任务的执行时间");
-            DateTime next = task.TriggerInfo.NextFireTime(now, task.CreateTime.Date, task.TotalExecuteNumber);
+            DateTime next = NextFireTime(task, now);
             if (next != DateTime.MaxValue)
                 return next;
             AtTimeTriggerInfo atTime = task.TriggerInfo as AtTimeTriggerInfo;
@@ -281,7 +290,7 @@ namespace VALRELIO.Runtime.Schedule
                 stored.TotalExecuteNumber++;
                 if (detail.Status == TaskExecuteStatus.Success)
                     stored.SuccessExecuteNumber++;
-                stored.NextFireTime = stored.TriggerInfo.NextFireTime(DateTime.Now, stored.CreateTime.Date, stored.TotalExecuteNumber);
+                stored.NextFireTime = NextFireTime(stored, DateTime.Now);
                 if (stored.TaskStatus != TaskStatus.Executing)
                     return;
                 if (stored.NextFireTime != DateTime.MaxValue)
