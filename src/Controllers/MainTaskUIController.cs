@@ -603,7 +603,7 @@ namespace VALRELIO.ScheduleManager.Controllers
                  list.Add(taskDetail);
             }
 
-            res = GetPager(list as IList);
+            res = GetPager((IPagedList)new PagedList<TaskDetail>(list, taskDetailInfos.TotalCount, taskDetailInfos.PageSize, taskDetailInfos.PageIndex));
             return res;
         }
         /// <summary>

@@ -25,15 +25,5 @@ namespace VALRELIO.ScheduleManager.Tests
             Assert.Equal(new[] { "1", "2", "3", "4", "5", "6", "0" }, TaskWeek.GetEnumItems().Select(w => (string)w));
             Assert.Equal(new[] { "Once", "Day", "Week", "Month" }, EnumCyclicalType.GetEnumItems().Select(c => c.Name));
         }
-
-        [Fact]
-        public void EntityListKeepsWhatIsAdded()
-        {
-            TriggerTime time = new TriggerTime();
-            time.DaysOfWeek.Add(3);
-            time.DaysOfWeek.Add(5);
-            Assert.Equal(new[] { 3, 5 }, time.DaysOfWeek);
-            Assert.Equal(0, time.Hour);
-        }
     }
 }

@@ -51,7 +51,9 @@ namespace VALRELIO.ScheduleManager.Tests
             WaitForRuns(id, 2);
 
             TaskDetail newest = mainTask.GetDetailInfos(id, 0, 1).Rows.Cast<TaskDetail>().Single();
-            TaskDetail oldest = mainTask.GetDetailInfos(id, 1, 1).Rows.Cast<TaskDetail>().Single();
+            IWebUIPager secondPage = mainTask.GetDetailInfos(id, 1, 1);
+            Assert.Equal(2, secondPage.Total);
+            TaskDetail oldest = secondPage.Rows.Cast<TaskDetail>().Single();
             Assert.True(newest.TaskDetailId > oldest.TaskDetailId);
             Assert.Same(TaskExecuteStatus.Success, newest.Status);
             Assert.Equal(id, newest.TaskId);
