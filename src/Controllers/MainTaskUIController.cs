@@ -72,7 +72,7 @@ namespace VALRELIO.ScheduleManager.Controllers
                 res=ex.Message.ToString();
                 //替换掉时间格式
                 res=res.Replace(":00.0000000","");
-                res=res.Replace("T"," ");
+                res=System.Text.RegularExpressions.Regex.Replace(res,@"(\d)T(\d)","$1 $2");
             }
             return res;
         }
@@ -129,7 +129,7 @@ namespace VALRELIO.ScheduleManager.Controllers
                 //任务中存储的数据
                 if (task.Args != null && task.Args.Count>0)
                 {
-                    ParamValue = task.Args[taskTY.ParamName].ToString();
+                    ParamValue = Convert.ToString(task.Args[taskTY.ParamName]);
                 }
                 //填装数据
                 if (!string.IsNullOrEmpty(ParamValue))
@@ -321,7 +321,7 @@ namespace VALRELIO.ScheduleManager.Controllers
                 res = ex.Message.ToString();
                 //替换掉时间格式
                 res = res.Replace(":00.0000000", "");
-                res = res.Replace("T", " ");
+                res = System.Text.RegularExpressions.Regex.Replace(res, @"(\d)T(\d)", "$1 $2");
             }
             return res;
             
@@ -396,7 +396,7 @@ namespace VALRELIO.ScheduleManager.Controllers
                 }
             }
 
-            if (PersistTask.NextFireTime != DateTime.MaxValue || PersistTask.NextFireTime != DateTime.MinValue)
+            if (task.TriggerInfo.TriggerType != TriggerType.AtTime || PersistTask.NextFireTime == DateTime.MaxValue || PersistTask.NextFireTime == DateTime.MinValue)
             {
                 DateTime time= DateTime.Parse( DateTime.Now.ToShortDateString());
 

@@ -184,7 +184,7 @@ namespace VALRELIO.ScheduleManager.Controllers
         {
             List<VALRELIO.ScheduleManager.Entities.TaskType> list = new List<VALRELIO.ScheduleManager.Entities.TaskType>();
             VALRELIO.Runtime.Schedule.Data.ScheduleTaskTemplate scheduleTaskTemplate = VALRELIO.Runtime.Schedule.ScheduleManager.GetTaskTemplate(name);
-            if (scheduleTaskTemplate != null)
+            if (scheduleTaskTemplate != null && scheduleTaskTemplate.ParamInfoList != null)
             {
                 for (int i = 0; i < scheduleTaskTemplate.ParamInfoList.Count; i++)
                 {

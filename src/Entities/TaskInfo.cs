@@ -212,9 +212,9 @@ namespace VALRELIO.ScheduleManager.Entities{
         /// <summary>
         /// Gets or sets the SuccessExecuteNumber.
 		/// </summary>
-		public byte[] SuccessExecuteNumber {
-            get { return this.GetBinary(P_SuccessExecuteNumber); }  
-            set{ this.SetBinary(P_SuccessExecuteNumber, value); } 
+		public int SuccessExecuteNumber {
+            get { return this.GetInteger(P_SuccessExecuteNumber); }  
+            set{ this.SetInteger(P_SuccessExecuteNumber, value); } 
         }
 
         /// <summary>

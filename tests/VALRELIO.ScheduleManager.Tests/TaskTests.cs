@@ -151,6 +151,10 @@ namespace VALRELIO.ScheduleManager.Tests
             Assert.Equal(2, found.TriggerTime.Single().IntervalDays);
             Assert.Equal(DateTime.Today.AddHours(9).AddMinutes(30), found.TriggerDateTime);
             Assert.Equal(new[] { "out.txt", "hello", "2" }, new[] { "FilePath", "Text", "Times" }.Select(k => found.Args.Single(a => a.Key == k).Value));
+
+            TaskInfo once = NewTask("AtTime");
+            once.StartTime = DateTime.Today.AddDays(3);
+            Assert.Equal(DateTime.Today.AddDays(3).AddHours(9).AddMinutes(30), mainTask.GetTask(Create(once)).TriggerDateTime);
         }
 
         [Fact]
@@ -189,6 +193,11 @@ namespace VALRELIO.ScheduleManager.Tests
             Assert.Equal(new[] { "FilePath", "Text", "Times" }, parameters.Select(p => p.ParamName));
             Assert.Equal(new[] { "out.txt", "hello", "2" }, parameters.Select(p => p.ParamValue));
             Assert.Equal("Int32", parameters[2].ParamType);
+
+            TaskInfo partial = NewTask("PeriodFromDay");
+            Assert.Equal("", mainTask.CreateTask(partial, "out.txt,hello", "FilePath,Text"));
+            string partialId = List(partial.TaskName, null, null).Single().TaskId;
+            Assert.Equal(new[] { "out.txt", "hello", "" }, mainTask.GetTaskTypeInfo("AppendText", partialId).Select(p => p.ParamValue));
         }
 
         [Fact]
