@@ -511,48 +511,48 @@ namespace VALRELIO.ScheduleManager.Controllers
                 trigger.StartTime = info.DateTime.Date;
                 trigger.Hour = info.DateTime.Hour;
                 trigger.Minute = info.DateTime.Minute;
-                trigger.TriggerType = ((VALRELIO.Runtime.Schedule.Triggers.TriggerInfo)info).TriggerType.ToString();
+                trigger.TriggerType = info.TriggerType.ToString();
                 return;
             }
             else if (taskInfo.TriggerInfo.TriggerType == TriggerType.DayOfWeek)
             {
-                DayOfWeekTriggerInfo info2 = taskInfo.TriggerInfo as DayOfWeekTriggerInfo;
+                DayOfWeekTriggerInfo info = taskInfo.TriggerInfo as DayOfWeekTriggerInfo;
 
-                this.loadDaysOfWeek(info2.DaysOfWeek, ref trigger);
-                this.loadWeeksOfMonth(info2.WeeksOfMonth, ref trigger);
-                this.loadMonthsOfYear(((ComplexTriggerInfo)info2).MonthsOfYear, ref trigger);
-                this.loadYears(((ComplexTriggerInfo)info2).Years, ref trigger);
+                this.loadDaysOfWeek(info.DaysOfWeek, ref trigger);
+                this.loadWeeksOfMonth(info.WeeksOfMonth, ref trigger);
+                this.loadMonthsOfYear(info.MonthsOfYear, ref trigger);
+                this.loadYears(info.Years, ref trigger);
             }
             else if (taskInfo.TriggerInfo.TriggerType == TriggerType.DayOfMonth)
             {
-                DayOfMonthTriggerInfo info3 = taskInfo.TriggerInfo as DayOfMonthTriggerInfo;
+                DayOfMonthTriggerInfo info = taskInfo.TriggerInfo as DayOfMonthTriggerInfo;
 
-                this.loadDaysOfMonth(info3.DaysOfMonth, ref trigger);
-                this.loadMonthsOfYear(((ComplexTriggerInfo)info3).MonthsOfYear, ref trigger);
-                this.loadYears(((ComplexTriggerInfo)info3).Years, ref trigger);
+                this.loadDaysOfMonth(info.DaysOfMonth, ref trigger);
+                this.loadMonthsOfYear(info.MonthsOfYear, ref trigger);
+                this.loadYears(info.Years, ref trigger);
             }
             else if (taskInfo.TriggerInfo.TriggerType == TriggerType.Simple)
             {
-                SimpleTriggerInfo info4 = taskInfo.TriggerInfo as SimpleTriggerInfo;
-                trigger.IntervalDays = info4.RepeatInterval.Days;
+                SimpleTriggerInfo info = taskInfo.TriggerInfo as SimpleTriggerInfo;
+                trigger.IntervalDays = info.RepeatInterval.Days;
                 
             }
             else if (taskInfo.TriggerInfo.TriggerType == TriggerType.JumpWeek)
             {
-                JumpWeekTriggerInfo info5 = taskInfo.TriggerInfo as JumpWeekTriggerInfo;
+                JumpWeekTriggerInfo info = taskInfo.TriggerInfo as JumpWeekTriggerInfo;
 
-                this.loadDaysOfWeek(((DayOfWeekTriggerInfo)info5).DaysOfWeek, ref trigger);
-                this.loadWeeksOfMonth(((DayOfWeekTriggerInfo)info5).WeeksOfMonth, ref trigger);
-                this.loadMonthsOfYear(((ComplexTriggerInfo)info5).MonthsOfYear, ref trigger);
-                this.loadYears(((ComplexTriggerInfo)info5).Years, ref trigger);
-                trigger.Period = info5.JumpSetp.ToString();
+                this.loadDaysOfWeek(info.DaysOfWeek, ref trigger);
+                this.loadWeeksOfMonth(info.WeeksOfMonth, ref trigger);
+                this.loadMonthsOfYear(info.MonthsOfYear, ref trigger);
+                this.loadYears(info.Years, ref trigger);
+                trigger.Period = info.JumpSetp.ToString();
             }
             else
             {
-                ComplexTriggerInfo info6 = taskInfo.TriggerInfo as ComplexTriggerInfo;
+                ComplexTriggerInfo info = taskInfo.TriggerInfo as ComplexTriggerInfo;
 
-                this.loadMonthsOfYear(info6.MonthsOfYear, ref trigger);
-                this.loadYears(info6.Years, ref trigger);
+                this.loadMonthsOfYear(info.MonthsOfYear, ref trigger);
+                this.loadYears(info.Years, ref trigger);
             }
             this.SetPeriodicTriggerInfo(ref trigger, taskInfo.TriggerInfo);
         }
@@ -562,7 +562,7 @@ namespace VALRELIO.ScheduleManager.Controllers
             VALRELIO.Runtime.Schedule.Triggers.PeriodicTriggerInfo info = triggerInfo as VALRELIO.Runtime.Schedule.Triggers.PeriodicTriggerInfo;
             trigger.Minute = info.StartTimeOfDay.Minute;
             trigger.Hour = info.StartTimeOfDay.Hour;
-            trigger.TriggerType = ((VALRELIO.Runtime.Schedule.Triggers.TriggerInfo)info).TriggerType.ToString();
+            trigger.TriggerType = info.TriggerType.ToString();
             this.LoadTriggerInfoDate(info.EndTime, info.StartTime, ref trigger);
             trigger.RepeatCount = info.RepeatCount;
         }
