@@ -115,33 +115,33 @@ namespace VALRELIO.ScheduleManager.Controllers
             //任务参数集合
             List<VALRELIO.ScheduleManager.Entities.TaskType> list = new List<VALRELIO.ScheduleManager.Entities.TaskType>();
             //获取模板
-            VALRELIO.Runtime.Schedule.Data.ScheduleTaskTemplate taskTempList = VALRELIO.Runtime.Schedule.ScheduleManager.GetTaskTemplate(name);
+            VALRELIO.Runtime.Schedule.Data.ScheduleTaskTemplate taskTemplate = VALRELIO.Runtime.Schedule.ScheduleManager.GetTaskTemplate(name);
           
-            for (int i = 0; i < taskTempList.ParamInfoList.Count; i++)
+            for (int i = 0; i < taskTemplate.ParamInfoList.Count; i++)
             {
-                VALRELIO.ScheduleManager.Entities.TaskType taskTY = new VALRELIO.ScheduleManager.Entities.TaskType();
+                VALRELIO.ScheduleManager.Entities.TaskType taskType = new VALRELIO.ScheduleManager.Entities.TaskType();
                 //应该有的数据
-                taskTY.ParamType=taskTempList.ParamInfoList[i].TypeCode.ToString();
-                taskTY.ParamName=taskTempList.ParamInfoList[i].ParamName.ToString();
-                taskTY.ParamDesc=taskTempList.ParamInfoList[i].Description.ToString();
+                taskType.ParamType=taskTemplate.ParamInfoList[i].TypeCode.ToString();
+                taskType.ParamName=taskTemplate.ParamInfoList[i].ParamName.ToString();
+                taskType.ParamDesc=taskTemplate.ParamInfoList[i].Description.ToString();
                 string ParamValue="";
 
                 //任务中存储的数据
                 if (task.Args != null && task.Args.Count>0)
                 {
-                    ParamValue = Convert.ToString(task.Args[taskTY.ParamName]);
+                    ParamValue = Convert.ToString(task.Args[taskType.ParamName]);
                 }
                 //填装数据
                 if (!string.IsNullOrEmpty(ParamValue))
                 {
-                    taskTY.ParamValue=ParamValue;
+                    taskType.ParamValue=ParamValue;
                 }
                 else
                 {
-                    taskTY.ParamValue="";
+                    taskType.ParamValue="";
                 }
                 //将该实体放入集合中
-                list.Add(taskTY);
+                list.Add(taskType);
               
             }
 
@@ -159,17 +159,17 @@ namespace VALRELIO.ScheduleManager.Controllers
             //任务参数集合
             List<VALRELIO.ScheduleManager.Entities.TaskType> list = new List<VALRELIO.ScheduleManager.Entities.TaskType>();
             //获取模板
-            VALRELIO.Runtime.Schedule.Data.ScheduleTaskTemplate taskTempList = VALRELIO.Runtime.Schedule.ScheduleManager.GetTaskTemplate(name);
-            for (int i = 0; i < taskTempList.ParamInfoList.Count; i++)
+            VALRELIO.Runtime.Schedule.Data.ScheduleTaskTemplate taskTemplate = VALRELIO.Runtime.Schedule.ScheduleManager.GetTaskTemplate(name);
+            for (int i = 0; i < taskTemplate.ParamInfoList.Count; i++)
             {
-                VALRELIO.ScheduleManager.Entities.TaskType taskTY = new VALRELIO.ScheduleManager.Entities.TaskType();
+                VALRELIO.ScheduleManager.Entities.TaskType taskType = new VALRELIO.ScheduleManager.Entities.TaskType();
                 //应该有的数据
-                taskTY.ParamType=taskTempList.ParamInfoList[i].TypeCode.ToString();
-                taskTY.ParamName=taskTempList.ParamInfoList[i].ParamName.ToString();
-                taskTY.ParamDesc=taskTempList.ParamInfoList[i].Description.ToString();
-                taskTY.ParamValue="";
+                taskType.ParamType=taskTemplate.ParamInfoList[i].TypeCode.ToString();
+                taskType.ParamName=taskTemplate.ParamInfoList[i].ParamName.ToString();
+                taskType.ParamDesc=taskTemplate.ParamInfoList[i].Description.ToString();
+                taskType.ParamValue="";
                 //将该实体放入集合中
-                list.Add(taskTY);
+                list.Add(taskType);
             }
             return list;
         }
@@ -182,7 +182,7 @@ namespace VALRELIO.ScheduleManager.Controllers
         [UIAction]
         public TaskTypeList GetTaskTypeList(bool includeAll)
         {
-            TaskTypeList returTty = new TaskTypeList();
+            TaskTypeList taskTypeList = new TaskTypeList();
             IList<ScheduleTaskTemplate> list = VALRELIO.Runtime.Schedule.ScheduleManager.GetTaskTemplateList(includeAll);
             List<string> TypeAlias = new List<string>();
             List<string> TaskTemplateName = new List<string>();
@@ -194,9 +194,9 @@ namespace VALRELIO.ScheduleManager.Controllers
                     TypeAlias.Add(list[i].TypeAlias);
                     TaskTemplateName.Add(list[i].TaskTemplateName);
             }
-            returTty.TypeAlias = TypeAlias;
-            returTty.TaskTemplateName = TaskTemplateName;
-            return returTty;
+            taskTypeList.TypeAlias = TypeAlias;
+            taskTypeList.TaskTemplateName = TaskTemplateName;
+            return taskTypeList;
         }
         /// <summary>
         /// 获取任务时间类型对象
@@ -456,9 +456,9 @@ namespace VALRELIO.ScheduleManager.Controllers
             if (Years != null)
             {
 
-                foreach (int Ye in Years)
+                foreach (int year in Years)
                 {
-                    trigger.Years.Add(Ye);
+                    trigger.Years.Add(year);
                 }
             }
         }
@@ -476,8 +476,8 @@ namespace VALRELIO.ScheduleManager.Controllers
         {
             if (WeeksOfMonth != null)
             {
-                foreach (int Weeks in WeeksOfMonth)                {
-                    trigger.WeeksOfMonth.Add(Weeks);
+                foreach (int week in WeeksOfMonth)                {
+                    trigger.WeeksOfMonth.Add(week);
                 }
             }
         }
@@ -581,11 +581,11 @@ namespace VALRELIO.ScheduleManager.Controllers
                 TaskDetail taskDetail = new TaskDetail();
                 VALRELIO.Runtime.Schedule.Data.TaskDetailInfo taskDetailInfo = taskDetailInfos.Entities[i];
 
-                 PropertyInfo[] Info = taskDetailInfo.GetType().GetProperties();
-                 for (int j = 0; j < Info.Length; j++)
+                 PropertyInfo[] properties = taskDetailInfo.GetType().GetProperties();
+                 for (int j = 0; j < properties.Length; j++)
                  {
-                     Type type = Info[j].PropertyType;
-                     string key = Info[j].Name;
+                     Type type = properties[j].PropertyType;
+                     string key = properties[j].Name;
                      if (type.Equals(typeof(VALRELIO.Runtime.Schedule.Data.TaskExecuteStatus)))
                      {
                          string name = taskDetailInfo.GetType().GetProperty(key).GetValue(taskDetailInfo, null).ToString();
@@ -654,7 +654,7 @@ namespace VALRELIO.ScheduleManager.Controllers
             for (int i = 0; i < taskInfos.Entities.Count; i++)
             {
                 
-                VALRELIO.ScheduleManager.Entities.PersistentTaskInfo comine = new VALRELIO.ScheduleManager.Entities.PersistentTaskInfo();
+                VALRELIO.ScheduleManager.Entities.PersistentTaskInfo persistTask = new VALRELIO.ScheduleManager.Entities.PersistentTaskInfo();
                 VALRELIO.Runtime.Schedule.Data.TaskInfo taskInfo=taskInfos.Entities[i];
 
                 //反射获取任务对象的属性
@@ -676,7 +676,7 @@ namespace VALRELIO.ScheduleManager.Controllers
                                 PersistentTaskProperty ptp = new PersistentTaskProperty();
                                 ptp.Key = item.Key.ToString();
                                 ptp.Value = item.Value.ToString();
-                                comine.Args.Add(ptp);
+                                persistTask.Args.Add(ptp);
                             }
                         }
                     }
@@ -690,13 +690,13 @@ namespace VALRELIO.ScheduleManager.Controllers
 
                             //根据name的值获取枚举类型值
                             StateList status = StateList.Parser(name);
-                            comine.GetType().GetProperty(key).SetValue(comine, status, null);
-                            comine.TypeAlias = VALRELIO.Runtime.Schedule.ScheduleManager.GetTaskTemplate(comine.TaskTemplateName).TypeAlias;
+                            persistTask.GetType().GetProperty(key).SetValue(persistTask, status, null);
+                            persistTask.TypeAlias = VALRELIO.Runtime.Schedule.ScheduleManager.GetTaskTemplate(persistTask.TaskTemplateName).TypeAlias;
 
                         }
                         else
                         {
-                            comine.GetType().GetProperty(key).SetValue(comine, taskInfo.GetType().GetProperty(key).GetValue(taskInfo, null), null);
+                            persistTask.GetType().GetProperty(key).SetValue(persistTask, taskInfo.GetType().GetProperty(key).GetValue(taskInfo, null), null);
                         }
                     }
                     else if (type.Equals(typeof(VALRELIO.Runtime.Schedule.Triggers.TriggerInfo)))
@@ -704,18 +704,18 @@ namespace VALRELIO.ScheduleManager.Controllers
                         //增加获取时间类型
                         TriggerTime time = new TriggerTime();
                         loadTriggerTime(ref time, taskInfo);
-                        comine.TriggerTime.Add(time);
+                        persistTask.TriggerTime.Add(time);
                        
                         //将TriggerTime，EndTime,RepeatCount三个属性放入实体
-                        comine.EndTime = time.EndTime;
+                        persistTask.EndTime = time.EndTime;
                         if (time.RepeatCount == -1)
                         {
                             time.RepeatCount = 0;
                         }
-                        comine.RepeatCount = time.RepeatCount;
+                        persistTask.RepeatCount = time.RepeatCount;
                     }
                 }
-                list.Add(comine);
+                list.Add(persistTask);
 
                 
             }

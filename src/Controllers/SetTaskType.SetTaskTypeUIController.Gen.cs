@@ -30,16 +30,16 @@ namespace VALRELIO.ScheduleManager.Controllers
 
             IWebUIPager p = null;
 
-            byte[] bb = null;
+            byte[] bytes = null;
             using (System.IO.FileStream fs = System.IO.File.OpenRead(fullPath))
             {
                 System.IO.BinaryReader r = new System.IO.BinaryReader(fs);
-                bb = r.ReadBytes((int)fs.Length);
+                bytes = r.ReadBytes((int)fs.Length);
             }
 
             string assemblyPath;
             string assemblyDisplayName;
-            VALRELIO.Runtime.Schedule.Data.ScheduleTaskTemplate[] lsTaskTemplate = VALRELIO.Runtime.Schedule.ScheduleTaskTypeResolver.ResolveAssembly(bb, out assemblyPath, out assemblyDisplayName);
+            VALRELIO.Runtime.Schedule.Data.ScheduleTaskTemplate[] lsTaskTemplate = VALRELIO.Runtime.Schedule.ScheduleTaskTypeResolver.ResolveAssembly(bytes, out assemblyPath, out assemblyDisplayName);
             VALRELIO.Runtime.Schedule.ScheduleTaskTypeResolver.GetAssembly(assemblyPath);
 
             IList<VALRELIO.ScheduleManager.Entities.TaskType> list = new List<VALRELIO.ScheduleManager.Entities.TaskType>();
@@ -76,32 +76,32 @@ namespace VALRELIO.ScheduleManager.Controllers
         public int SaveScheduleTaskTemplate(string pathAtServer, string fileNameAtServer)
         {   
             string fullPath = ResolveTempFilePath(pathAtServer, fileNameAtServer);
-            byte[] bb = null;
+            byte[] bytes = null;
             using (System.IO.FileStream fs = System.IO.File.OpenRead(fullPath))
             {
                 System.IO.BinaryReader r = new System.IO.BinaryReader(fs);
-                bb = r.ReadBytes((int)fs.Length);
+                bytes = r.ReadBytes((int)fs.Length);
             }
 
             string path;
             string assemblyDisplayName;
-            VALRELIO.Runtime.Schedule.Data.ScheduleTaskTemplate[] tt =
-                VALRELIO.Runtime.Schedule.ScheduleTaskTypeResolver.ResolveAssembly(bb, out path, out assemblyDisplayName);
+            VALRELIO.Runtime.Schedule.Data.ScheduleTaskTemplate[] templates =
+                VALRELIO.Runtime.Schedule.ScheduleTaskTypeResolver.ResolveAssembly(bytes, out path, out assemblyDisplayName);
             VALRELIO.Runtime.Schedule.Data.ScheduleTaskAssembly assembly = VALRELIO.Runtime.Schedule.ScheduleTaskTypeResolver.GetAssembly(path);
             if (assembly == null)
             {
-                VALRELIO.Runtime.Schedule.ScheduleTaskTypeResolver.SaveAssembly(path, assemblyDisplayName, bb);
+                VALRELIO.Runtime.Schedule.ScheduleTaskTypeResolver.SaveAssembly(path, assemblyDisplayName, bytes);
 
-                foreach (var v in tt)
+                foreach (var v in templates)
                     VALRELIO.Runtime.Schedule.ScheduleManager.RegisterTaskTemplate(v.TaskTemplateName,
                         v.FullTypeName, v.AssemblyName, v.AssemblyId, v.TypeAlias, v.ParamInfoList, v.IsSystem, true);
             }
             else
             {
                 VALRELIO.Runtime.Schedule.ScheduleTaskTypeResolver.DeleteAssembly(path);
-                VALRELIO.Runtime.Schedule.ScheduleTaskTypeResolver.SaveAssembly(path, assemblyDisplayName, bb);
+                VALRELIO.Runtime.Schedule.ScheduleTaskTypeResolver.SaveAssembly(path, assemblyDisplayName, bytes);
 
-                foreach (var v in tt)
+                foreach (var v in templates)
                 {
                     if (null == VALRELIO.Runtime.Schedule.ScheduleManager.GetTaskTemplate(v.TaskTemplateName))
                         VALRELIO.Runtime.Schedule.ScheduleManager.RegisterTaskTemplate(v.TaskTemplateName,
