@@ -28,9 +28,6 @@ namespace VALRELIO.ScheduleManager.Controllers
         public string CreateTask(VALRELIO.ScheduleManager.Entities.TaskInfo tskfor,string paramValue,string paramName)
         {
             string res="";
-            string name=tskfor.TaskName;
-
-             string TaskTemplateName=tskfor.TaskTemplateName;
             System.Collections.Hashtable table=new Hashtable();
             if (!string.IsNullOrEmpty(paramName))
             {
@@ -39,7 +36,7 @@ namespace VALRELIO.ScheduleManager.Controllers
                 string[] names = paramName.Split(',');
                 for (int i = 0; i < names.Length; i++)
                 {
-                    table.Add(names[i].ToString(), values[i].ToString());
+                    table.Add(names[i], values[i]);
                 }
             }
             try
@@ -56,8 +53,8 @@ namespace VALRELIO.ScheduleManager.Controllers
                    triggerInfo.RepeatCount = tskfor.RepeatCount;
                }
               //创建任务
-                VALRELIO.Runtime.Schedule.Data.TaskInfo taskInfo=VALRELIO.Runtime.Schedule.Data.TaskInfo.CreateTaskInfo(name,
-                    TaskTemplateName,tskfor.IsManual,tskfor.CanDeleteOnFinished,trigger);
+                VALRELIO.Runtime.Schedule.Data.TaskInfo taskInfo=VALRELIO.Runtime.Schedule.Data.TaskInfo.CreateTaskInfo(tskfor.TaskName,
+                    tskfor.TaskTemplateName,tskfor.IsManual,tskfor.CanDeleteOnFinished,trigger);
                 taskInfo.Description = tskfor.Description;
                 taskInfo.Args = table;
                 taskInfo.EnabledRecovery = tskfor.EnabledRecovery;
@@ -69,7 +66,7 @@ namespace VALRELIO.ScheduleManager.Controllers
             }
             catch (Exception ex)
             {
-                res=ex.Message.ToString();
+                res=ex.Message;
                 //替换掉时间格式
                 res=res.Replace(":00.0000000","");
                 res=System.Text.RegularExpressions.Regex.Replace(res,@"(\d)T(\d)","$1 $2");
@@ -235,7 +232,7 @@ namespace VALRELIO.ScheduleManager.Controllers
                 case "PeriodFromWorkDay":
                     if (!string.IsNullOrEmpty(tskfor.Period))
                     {
-                        trigger = VALRELIO.Runtime.Schedule.Triggers.TriggerInfo.PeriodFromFixedTimSpan(TimeSpan.Parse(tskfor.Period.ToString()));
+                        trigger = VALRELIO.Runtime.Schedule.Triggers.TriggerInfo.PeriodFromFixedTimSpan(TimeSpan.Parse(tskfor.Period));
 
                     }
                     break;
@@ -284,8 +281,8 @@ namespace VALRELIO.ScheduleManager.Controllers
                 {
                     if (task.Args != null)
                     {
-                        task.Args.Remove(names[i].ToString());
-                        task.Args.Add(names[i].ToString(), values[i].ToString());
+                        task.Args.Remove(names[i]);
+                        task.Args.Add(names[i], values[i]);
                     }
                 }
             }
@@ -318,7 +315,7 @@ namespace VALRELIO.ScheduleManager.Controllers
             }
             catch (Exception ex)
             {
-                res = ex.Message.ToString();
+                res = ex.Message;
                 //替换掉时间格式
                 res = res.Replace(":00.0000000", "");
                 res = System.Text.RegularExpressions.Regex.Replace(res, @"(\d)T(\d)", "$1 $2");
@@ -572,7 +569,6 @@ namespace VALRELIO.ScheduleManager.Controllers
         [UIAction]
         public IWebUIPager GetDetailInfos(string taskID, int pageIndex, int pageSize)
         {
-            IWebUIPager res = null;
             IPagedList<VALRELIO.Runtime.Schedule.Data.TaskDetailInfo> taskDetailInfos = VALRELIO.Runtime.Schedule.ScheduleManager.GetTaskDetailList(taskID,pageIndex,pageSize);
             IList<TaskDetail> list = new List<TaskDetail>();
             //遍历
@@ -603,8 +599,7 @@ namespace VALRELIO.ScheduleManager.Controllers
                  list.Add(taskDetail);
             }
 
-            res = GetPager((IPagedList)new PagedList<TaskDetail>(list, taskDetailInfos.TotalCount, taskDetailInfos.PageSize, taskDetailInfos.PageIndex));
-            return res;
+            return GetPager((IPagedList)new PagedList<TaskDetail>(list, taskDetailInfos.TotalCount, taskDetailInfos.PageSize, taskDetailInfos.PageIndex));
         }
         /// <summary>
         /// 获取任务列表
@@ -616,7 +611,6 @@ namespace VALRELIO.ScheduleManager.Controllers
         [UIAction]
         public IWebUIPager getTaskList(QueryPlan queryPlan, string taskName, string taskStatus, string isManual)
         {
-            IWebUIPager webUIPager = null;
             string entityName = queryPlan.QueryEntity;
             int pageSize = queryPlan.Size;
             int pageIndex = queryPlan.Index;
@@ -624,14 +618,12 @@ namespace VALRELIO.ScheduleManager.Controllers
             CriteriaBuilder criteriaBuilder = new CriteriaBuilder(queryPlan);
             string ormCriteria = criteriaBuilder.ToCriteria();
             IQueryService queryService = GetEntityService<IQueryService>(entityName);
-            IPagedList<VALRELIO.Runtime.Schedule.Data.TaskInfo> taskInfos = null;
 
-            TaskStatus ts;
             IDictionary dic = new Hashtable();
             if (!string.IsNullOrEmpty(taskStatus))
             {
 
-                ts = (VALRELIO.Runtime.Schedule.Data.TaskStatus)Enum.Parse(typeof(VALRELIO.Runtime.Schedule.Data.TaskStatus), taskStatus);
+                TaskStatus ts = (VALRELIO.Runtime.Schedule.Data.TaskStatus)Enum.Parse(typeof(VALRELIO.Runtime.Schedule.Data.TaskStatus), taskStatus);
 
                 dic.Add("TaskStatus", new TaskStatus[] { ts });
             }
@@ -644,7 +636,7 @@ namespace VALRELIO.ScheduleManager.Controllers
 
                 dic.Add("IsManual", bool.Parse(isManual));
             }
-            taskInfos = VALRELIO.Runtime.Schedule.ScheduleManager.GetTaskInfoList(dic, pageIndex, pageSize); 
+            IPagedList<VALRELIO.Runtime.Schedule.Data.TaskInfo> taskInfos = VALRELIO.Runtime.Schedule.ScheduleManager.GetTaskInfoList(dic, pageIndex, pageSize); 
            
            
            
@@ -722,10 +714,7 @@ namespace VALRELIO.ScheduleManager.Controllers
 
 
             //封装
-            PagedList<PersistentTaskInfo> pListU = new PagedList<PersistentTaskInfo>(list, taskInfos.TotalCount, taskInfos.PageSize, taskInfos.PageIndex);
-            webUIPager = GetPager((IPagedList)pListU);
-
-            return webUIPager;
+            return GetPager((IPagedList)new PagedList<PersistentTaskInfo>(list, taskInfos.TotalCount, taskInfos.PageSize, taskInfos.PageIndex));
         }
 
       

@@ -28,7 +28,6 @@ namespace VALRELIO.ScheduleManager.Controllers
         {
             string fullPath = ResolveTempFilePath(pathAtServer, fileNameAtServer);
 
-            IWebUIPager p = null;
 
             byte[] bytes = null;
             using (System.IO.FileStream fs = System.IO.File.OpenRead(fullPath))
@@ -49,8 +48,8 @@ namespace VALRELIO.ScheduleManager.Controllers
                 taskType.TaskTemplateName = lsTaskTemplate[i].TaskTemplateName.ToString();
                 taskType.AssemblyName = assemblyDisplayName;
                 taskType.FullTypeName = lsTaskTemplate[i].FullTypeName.ToString();
-                taskType.IsSystem = lsTaskTemplate[i].IsSystem.ToString() == "True" ? "是" : "否";
-                taskType.IsEnabled = lsTaskTemplate[i].IsEnabled.ToString() == "True" ? "启用" : "停用";
+                taskType.IsSystem = lsTaskTemplate[i].IsSystem ? "是" : "否";
+                taskType.IsEnabled = lsTaskTemplate[i].IsEnabled ? "启用" : "停用";
                 taskType.TypeAlias = lsTaskTemplate[i].TypeAlias.ToString();
                 taskType.AssemblyId = assemblyPath;
                 string typecode = "";
@@ -69,8 +68,7 @@ namespace VALRELIO.ScheduleManager.Controllers
 
                 list.Add(taskType);
             }
-            p = this.GetPager(list as IList);
-            return p;
+            return this.GetPager(list as IList);
         }
         [UIAction]
         public int SaveScheduleTaskTemplate(string pathAtServer, string fileNameAtServer)
@@ -138,7 +136,6 @@ namespace VALRELIO.ScheduleManager.Controllers
         [UIAction]
         public IWebUIPager act_GetTaskType(bool includeAll)
         {
-            IWebUIPager p = null;
             IList<VALRELIO.ScheduleManager.Entities.TaskType> list = new List<VALRELIO.ScheduleManager.Entities.TaskType>();
             IList<VALRELIO.Runtime.Schedule.Data.ScheduleTaskTemplate> taskTemplateList = VALRELIO.Runtime.Schedule.ScheduleManager.GetTaskTemplateList(includeAll);
             for (int i = 0; i < taskTemplateList.Count; i++)
@@ -147,8 +144,8 @@ namespace VALRELIO.ScheduleManager.Controllers
                 t.TaskTemplateName = taskTemplateList[i].TaskTemplateName.ToString();
                 t.AssemblyName = taskTemplateList[i].AssemblyName.ToString();
                 t.FullTypeName = taskTemplateList[i].FullTypeName.ToString();
-                t.IsSystem = taskTemplateList[i].IsSystem.ToString() == "True" ? "是" : "否";
-                t.IsEnabled = taskTemplateList[i].IsEnabled.ToString() == "True" ? "启用" : "停用";
+                t.IsSystem = taskTemplateList[i].IsSystem ? "是" : "否";
+                t.IsEnabled = taskTemplateList[i].IsEnabled ? "启用" : "停用";
                 t.TypeAlias = taskTemplateList[i].TypeAlias.ToString();
                 if (!string.IsNullOrEmpty(taskTemplateList[i].AssemblyId))
                 {
@@ -175,8 +172,7 @@ namespace VALRELIO.ScheduleManager.Controllers
                 }
                 list.Add(t);
             }
-            p = this.GetPager(list as IList);
-            return p;
+            return this.GetPager(list as IList);
         }
         //获取信息
         [UIAction]
@@ -208,8 +204,8 @@ namespace VALRELIO.ScheduleManager.Controllers
                 t.AssemblyId = scheduleTaskTemplate.AssemblyId;
                 t.AssemblyName = scheduleTaskTemplate.AssemblyName;
                 t.FullTypeName = scheduleTaskTemplate.FullTypeName;
-                t.IsEnabled = scheduleTaskTemplate.IsEnabled.ToString() == "True" ? "启用" : "停用";
-                t.IsSystem = scheduleTaskTemplate.IsSystem.ToString() == "True" ? "是" : "否";
+                t.IsEnabled = scheduleTaskTemplate.IsEnabled ? "启用" : "停用";
+                t.IsSystem = scheduleTaskTemplate.IsSystem ? "是" : "否";
                 t.TaskTemplateName = scheduleTaskTemplate.TaskTemplateName;
                 t.TypeAlias = scheduleTaskTemplate.TypeAlias;
             }
